@@ -24,7 +24,7 @@ namespace Tests
 
 	public class FileManagerTests
 	{
-		static string TempFile() => Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dat");
+		static string TempFile() => TestPaths.TempFile();
 
 		static RecordSet SavedSet(string path, string[] keys)
 		{
