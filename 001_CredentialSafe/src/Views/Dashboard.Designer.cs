@@ -572,6 +572,8 @@ namespace Credential_Safe.Views
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList1.Images.Add(global::Credential_Safe.Properties.Resources.credential_32x32);
+            this.imageList1.Images.Add(global::Credential_Safe.Properties.Resources.creditcard_32x32);
             this.imageList1.Images.SetKeyName(0, "credential_32x32.png");
             this.imageList1.Images.SetKeyName(1, "creditcard_32x32.png");
             // 
