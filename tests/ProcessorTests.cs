@@ -27,7 +27,7 @@ namespace Tests
 		public void WriterWritesEveryItemToStringAndFile()
 		{
 			var items = Items(3500);
-			string path = Path.GetTempFileName();
+			string path = TestPaths.TempFile(".txt");
 			string text = "old;";
 			new Writer(path).WriteToString(items, ref text, true, ";");
 			new Writer(path).WriteToFile(items, false, ";");

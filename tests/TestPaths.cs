@@ -5,7 +5,17 @@ namespace Tests
 {
 	static class TestPaths
 	{
-		public static string TempFile(string extension = ".dat") => Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+		// Every file a run makes goes in one folder, emptied at the start of the next run.
+		static readonly string Folder = Path.Combine(Path.GetTempPath(), "security-tests");
+
+		static TestPaths()
+		{
+			if (Directory.Exists(Folder))
+				Directory.Delete(Folder, true);
+			Directory.CreateDirectory(Folder);
+		}
+
+		public static string TempFile(string extension = ".dat") => Path.Combine(Folder, Guid.NewGuid() + extension);
 
 		public static string TempDir()
 		{

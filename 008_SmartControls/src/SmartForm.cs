@@ -68,9 +68,12 @@ namespace SmartControls
 			return text;
 		}
 
+		/// <summary>
+		/// Closing with OK hands the changes to the caller, so only other closings ask.
+		/// </summary>
 		public void CheckUnsaved(object sender, FormClosingEventArgs e)
 		{
-			if (!_saved && GetText() != _originalText)
+			if (!_saved && DialogResult != DialogResult.OK && GetText() != _originalText)
 				e.Cancel = CustomMessager.ShowMessage(MessageCategory.YesNo, "Unsaved Changes", "Your changes have not been saved. Do you want to close without saving them?", Icon) != DialogResult.Yes;
 		}
 

@@ -25,7 +25,7 @@ namespace Splash
 			lblDetails.Text = "Licensed to: " + licensedTo + "\nExpiration: " + expiration + "\nProduct ID: " + productId
 				+ "\nCopyright " + copyrightStart + " - " + DateTime.Now.Year;
 			closeTimer.Interval = Math.Max(1, seconds) * 1000;
-			closeTimer.Tick += (s, e) => { closeTimer.Stop(); Close(); };
+			closeTimer.Tick += (s, e) => { closeTimer.Stop(); Dispose(); };
 			closeTimer.Start();
 			Show();
 		}

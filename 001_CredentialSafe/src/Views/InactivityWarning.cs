@@ -1,10 +1,12 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using SmartControls;
 namespace Credential_Safe.Views {
     /// <summary>
-    /// Counts down the last seconds of inactivity. At zero the Dashboard unloads its file;
+    /// Counts down the last seconds of inactivity. At zero the dialogs open over the file are cancelled and the
+    /// Dashboard unloads it;
     /// staying, or closing this warning, starts the inactivity count again.
     /// </summary>
     public class InactivityWarning : SmartForm {
@@ -31,6 +33,9 @@ namespace Credential_Safe.Views {
             ShowRemaining();
             if (_seconds <= 0) {
                 countdown.Stop();
+                // Windows opened over the file (records, questions) are cancelled with it.
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != _dashboard && f != this && f.Modal).ToList())
+                    form.DialogResult = DialogResult.Cancel;
                 _dashboard.UnloadCredentialFile();
                 Close();
             }
@@ -62,9 +67,9 @@ namespace Credential_Safe.Views {
             btnStay.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);
             btnStay.Image = Properties.Resources.Apply_32x32;
             btnStay.ImageAlign = ContentAlignment.MiddleRight;
-            btnStay.Location = new Point(113, 58);
+            btnStay.Location = new Point(98, 58);
             btnStay.Name = "btnStay";
-            btnStay.Size = new Size(130, 38);
+            btnStay.Size = new Size(160, 38);
             btnStay.TabIndex = 1;
             btnStay.Text = "Stay Logged In";
             btnStay.TextImageRelation = TextImageRelation.ImageBeforeText;
