@@ -14,7 +14,7 @@ namespace Tests
 	{
 		int? _result;
 
-		public void CheckedForUpdate(int result) => _result = result;
+		void Updateable.CheckedForUpdate(int result) => _result = result;
 
 		int Check(string url, string version)
 		{

@@ -93,7 +93,7 @@ namespace Credential_Safe.Views
             // These controls depend on an item being selected in the list. Those set in
             // InitializeLV depend only on a file being loaded.
             _lvCards.AssociatedItemControls = new Control[] { btnEditRecord, btnDeleteRecord, btnViewRecord, btnAction1, btnAction2, btnAction3 };
-            _lvCards.AssociatedItemTSMI = new ToolStripMenuItem[] { editRecordTSMI, deleteRecordTSMI, viewRecordTSMI, Action1TSMI, Action2TSMI, Action3TSMI, ctEditRecordTSMI, ctDeleteRecordTSMI, ctViewRecordTSMI, ctAction2TSMI, ctAction3TSMI };
+            _lvCards.AssociatedItemTSMI = new ToolStripMenuItem[] { editRecordTSMI, deleteRecordTSMI, viewRecordTSMI, Action1TSMI, Action2TSMI, Action3TSMI, ctEditRecordTSMI, ctDeleteRecordTSMI, ctViewRecordTSMI, ctAction1TSMI, ctAction2TSMI, ctAction3TSMI };
 
             _lvCredentials.AssociatedItemControls = new Control[] { btnEditRecord, btnDeleteRecord, btnViewRecord, btnAction1, btnAction2, btnAction3 };
             _lvCredentials.AssociatedItemTSMI = new ToolStripMenuItem[] { editRecordTSMI, deleteRecordTSMI, viewRecordTSMI, Action1TSMI, Action2TSMI, Action3TSMI, ctEditRecordTSMI, ctDeleteRecordTSMI, ctViewRecordTSMI, ctAction1TSMI, ctAction2TSMI, ctAction3TSMI };
