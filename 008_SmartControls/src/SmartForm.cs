@@ -38,7 +38,7 @@ namespace SmartControls
 			foreach (Control c in AllControls(this))
 			{
 				ISmartControl sc = c as ISmartControl;
-				if (sc != null && c.Enabled && !sc.ValidateSC())
+				if (sc != null && !sc.ValidateSC())
 				{
 					string error = sc.GetValidationError();
 					if (error != "")
