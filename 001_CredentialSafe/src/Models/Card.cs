@@ -47,18 +47,21 @@ namespace Credential_Safe.Models
 
         public override void ViewRecord(object[] args)
         {
-            new AECard(this, true, (CredentialFile)args[0]).ShowDialog();
+            using (AECard form = new AECard(this, true, (CredentialFile)args[0]))
+                form.ShowDialog();
         }
 
         public override void EditRecord(object[] args)
         {
-            new AECard(this, false, (CredentialFile)args[0]).ShowDialog();
+            using (AECard form = new AECard(this, false, (CredentialFile)args[0]))
+                form.ShowDialog();
         }
 
         public override void AddRecord(object[] args)
         {
             CredentialFile credentialFile = (CredentialFile)args[0];
-            new AECard(new Card(credentialFile.NextKey, credentialFile), false, credentialFile).ShowDialog();
+            using (AECard form = new AECard(new Card(credentialFile.NextKey, credentialFile), false, credentialFile))
+                form.ShowDialog();
         }
     }
 }

@@ -98,18 +98,21 @@ namespace Credential_Safe.Models
 
         public override void ViewRecord(object[] args)
         {
-            new AECredential(this, true, (CredentialFile)args[0]).ShowDialog();
+            using (AECredential form = new AECredential(this, true, (CredentialFile)args[0]))
+                form.ShowDialog();
         }
 
         public override void EditRecord(object[] args)
         {
-            new AECredential(this, false, (CredentialFile)args[0]).ShowDialog();
+            using (AECredential form = new AECredential(this, false, (CredentialFile)args[0]))
+                form.ShowDialog();
         }
 
         public override void AddRecord(object[] args)
         {
             CredentialFile credentialFile = (CredentialFile)args[0];
-            new AECredential(new Credential(credentialFile.NextKey, "", "", "", "", "", "", credentialFile), false, credentialFile).ShowDialog();
+            using (AECredential form = new AECredential(new Credential(credentialFile.NextKey, "", "", "", "", "", "", credentialFile), false, credentialFile))
+                form.ShowDialog();
         }
     }
 }
