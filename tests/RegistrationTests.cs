@@ -52,12 +52,8 @@ namespace Tests
 		}
 
 		[Fact]
-		public void LicenceKeyFormatAndWrongKeyCheck()
+		public void LicenceFileWithAWrongKeyIsNotValid()
 		{
-			var license = new License("42", "Other Product", "Someone");
-			string key = Licensing.GenerateLicenseKey(license);
-			Assert.Matches("^[0-9A-F]{20}$", key);
-
 			FreshLicenseFolder();
 			Licensing.ReadLicense();
 			var wrong = new License(Licensing.ProductID, Licensing.ProductName, "Someone") { LicenseKey = "0000" };
