@@ -6,7 +6,10 @@ using System.Windows.Forms;
 using Credential_Safe.Controls;
 using Credential_Safe.Models;
 using Credential_Safe.Views;
+using CustomMessaging;
+using ErrorHandler;
 using FileManager;
+using ImageSequence;
 using ProductRegistration;
 using Security;
 using SmartControls;
@@ -133,6 +136,36 @@ namespace Tests
 				Assert.IsType<Credential>(loaded.GetRecordListing(RecordTypes.CredentialRecordType).Single());
 				var card = Assert.IsType<Card>(loaded.GetRecordListing(RecordTypes.CardRecordType).Single());
 				Assert.Equal("4111111111111111", card.CardNumber);
+			}
+		}
+
+		[Fact]
+		public void DialogsComeInFrontOfTheWindowKeptInTheForeground()
+		{
+			using (var d = NewDashboard())
+			{
+				Dashboard.CurrentSetting.KeepInForeground = true;
+				typeof(Dashboard).GetMethod("UpdateForeground", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, null);
+				d.Show();
+				var inFront = new System.Collections.Generic.List<bool>();
+				// Answers each modal dialog once it is open, noting whether it is in front.
+				using (var answer = new Timer { Interval = 50 })
+				{
+					answer.Tick += (s, e) =>
+					{
+						foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
+						{
+							inFront.Add(dialog.TopMost);
+							dialog.DialogResult = DialogResult.Yes;
+						}
+					};
+					answer.Start();
+					Assert.Equal(DialogResult.Yes, CustomMessager.ShowMessage(MessageCategory.YesNo, "Export Successful", "Open the file?", null));
+					new ErrorDialog("Failed to Export", null);
+				}
+				using (var sequence = new SequenceForm())
+					inFront.Add(sequence.TopMost);
+				Assert.Equal(new[] { true, true, true }, inFront);
 			}
 		}
 

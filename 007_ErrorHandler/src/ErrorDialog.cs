@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ErrorHandler
@@ -14,6 +15,7 @@ namespace ErrorHandler
 		public ErrorDialog(string title, Icon icon)
 		{
 			InitializeComponent();
+			TopMost = Application.OpenForms.Cast<Form>().Any(form => form.TopMost);
 			Text = title;
 			if (icon != null)
 				Icon = icon;

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace CustomMessaging
@@ -17,6 +18,7 @@ namespace CustomMessaging
 		CustomMessager(MessageCategory category, string title, string message, Icon icon)
 		{
 			InitializeComponent();
+			TopMost = Application.OpenForms.Cast<Form>().Any(form => form.TopMost);
 			Text = title;
 			lblMessage.Text = message;
 			if (icon != null)

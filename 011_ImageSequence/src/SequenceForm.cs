@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Security;
 
@@ -24,6 +25,7 @@ namespace ImageSequence
 		public SequenceForm()
 		{
 			InitializeComponent();
+			TopMost = Application.OpenForms.Cast<Form>().Any(form => form.TopMost);
 			for (int i = 0; i < Tiles; i++)
 			{
 				Button tile = new Button();
