@@ -62,6 +62,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ShowingThePasswordIsNoChangeButEditingAFieldIs()
+		{
+			using (var d = DashboardTests.NewDashboard())
+			{
+				var file = DashboardTests.Open(d, DashboardTests.NewFile(d, Keys));
+				using (var form = new AECredential(new Credential(file.NextKey, "Mail", "ann", "pw", "", "", "", file), false, file))
+				{
+					string unchanged = form.GetText();
+					((CheckBox)TestPaths.Field(form, "cbShowPassword")).Checked = true;
+					Assert.Equal(unchanged, form.GetText());
+					Set(form, "tbNotes", "new");
+					Assert.NotEqual(unchanged, form.GetText());
+				}
+			}
+		}
+
+		[Fact]
 		public void CardKeepsTypeAndPhoneAndRefusesAPartPhoneNumber()
 		{
 			using (var d = DashboardTests.NewDashboard())

@@ -52,8 +52,11 @@ namespace Credential_Safe.Views {
             FormClosing += CheckUnsaved;
             _originalText = GetText();
         }
+        /// <summary>
+        /// The fields and questions; the Show box only changes how the password is displayed.
+        /// </summary>
         public override string GetText() {
-            return base.GetText() + string.Join("\n", _questions.Questions.Values.Select(q => q.RecordKey + q.Question + q.Answer));
+            return string.Join("\n", Controls.OfType<SmartField>().Select(field => field.Text).Concat(_questions.Questions.Values.Select(q => q.RecordKey + q.Question + q.Answer)));
         }
         private void cbShowPassword_CheckedChanged(object sender, EventArgs e) {
             tbPassword.PasswordChar = cbShowPassword.Checked ? '\0' : '*';
