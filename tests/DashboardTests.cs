@@ -51,6 +51,30 @@ namespace Tests
 			return file;
 		}
 
+		static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+
+		// Runs a handler that opens a file dialog, answering it with the path as a user types it
+		// and OK to any question that follows.
+		internal static void WithFileDialog(string path, Action handler)
+		{
+			using (var answer = new Timer { Interval = 100 })
+			{
+				answer.Tick += (s, e) =>
+				{
+					foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+					{
+						var name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+						var button = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "Save" || b.Text == "OK");
+						if (name != null) name.Text = path;
+						// Clicked after this tick, so a question it asks is answered by the next one.
+						if (button != null) dialog.BeginInvoke((Action)button.PerformClick);
+					}
+				};
+				answer.Start();
+				handler();
+			}
+		}
+
 		[Fact]
 		public void FirstStartMakesLicenceAndSettingsAndShowsBothLists()
 		{
@@ -75,6 +99,10 @@ namespace Tests
 				var recent = Get<ToolStripMenuItem[]>(d, "RecentFiles")[0];
 				Assert.Equal(file.FilePath, recent.Tag);
 				Assert.Contains(file.FilePath, Dashboard.CurrentSetting.RecentFiles);
+
+				// Picking the file's own path again keeps the file.
+				WithFileDialog(file.FilePath, () => d.UpdateFilePath(null, EventArgs.Empty));
+				Assert.True(File.Exists(file.FilePath));
 			}
 		}
 
@@ -120,6 +148,14 @@ namespace Tests
 					Assert.Equal(original.ToExportLine("\t"), imported.ToExportLine("\t"));
 				}
 				Assert.Contains("ann\tMail\tann@mail\tpw1\thttp://mail\tnote", lines);
+
+				// The import itself reads an export that ends with a newline into another file.
+				string export = TestPaths.TempFile(".txt");
+				File.WriteAllText(export, file.GetExportText() + Environment.NewLine);
+				var target = Open(d, NewFile(d, Keys));
+				var import = typeof(Dashboard).GetMethod("importCredentialsToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+				WithFileDialog(export, () => import.Invoke(d, new object[] { null, EventArgs.Empty }));
+				Assert.Equal(lines.OrderBy(l => l), target.GetRecordListing(RecordTypes.CredentialRecordType).Cast<Credential>().Select(c => c.ToExportLine("\t")).OrderBy(l => l));
 			}
 		}
 

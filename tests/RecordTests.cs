@@ -204,6 +204,11 @@ namespace Tests
 			other.PhoneNumber = "555123";
 			Assert.Equal("555123", other.PhoneNumber);
 			Assert.False(other.ValidateSC());
+			// A required number is refused empty and accepted whole.
+			var required = new PhoneNumberEntry { Required = true };
+			Assert.False(required.ValidateSC());
+			required.PhoneNumber = "5551234567";
+			Assert.True(required.ValidateSC());
 		}
 
 		[Fact]
@@ -220,6 +225,13 @@ namespace Tests
 			Assert.Equal(3, clicks);
 			related.Enabled = false;
 			Assert.False(menu.Enabled || context.Enabled || button.Enabled);
+
+			// Without a context-menu item, the menu item and the button still follow.
+			var noContext = new RelatedControls(menu, button, (s, e) => clicks++);
+			noContext.Enabled = true;
+			noContext.ApplyAttributes(null, "Open");
+			Assert.True(menu.Enabled && button.Enabled);
+			Assert.Equal("Open", menu.Text);
 		}
 	}
 }

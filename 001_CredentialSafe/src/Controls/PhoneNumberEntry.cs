@@ -107,9 +107,11 @@ namespace Credential_Safe.Controls
 
 		public bool ValidateSC()
 		{
-			// When not required, text in any of area code, first three or last four makes all
-			// three required, so a partly entered number fails validation. Text in the extension
-			// alone never triggers this.
+			// When required, area code, first three and last four must all be valid. When not
+			// required, text in any of them makes all three required, so a partly entered number
+			// fails validation. Text in the extension alone never triggers this.
+			if(mRequired)
+				return tbAreaCode.ValidateSC() && tbFirstThree.ValidateSC() && tbLastFour.ValidateSC();
 			if(!mRequired)
 			{
 				bool aFilledOut = false;

@@ -16,7 +16,8 @@ namespace Credential_Safe.Controls
         private SmartButton _Button;
         public bool Enabled
         {
-            set { _TSMI.Enabled = _ContextTSMI.Enabled = _Button.Enabled = value; }
+            // Built without a context-menu item, there is none to update.
+            set { _TSMI.Enabled = _Button.Enabled = value; if (_ContextTSMI != null) _ContextTSMI.Enabled = value; }
         }
         public RelatedControls(ToolStripMenuItem TSMI, ToolStripMenuItem Context, SmartButton button, EventHandler handler) : this(TSMI, button, handler)
         {
@@ -34,10 +35,10 @@ namespace Credential_Safe.Controls
         {
 
             _TSMI.Image = image;
-            _ContextTSMI.Image = image;
+            if (_ContextTSMI != null) _ContextTSMI.Image = image;
             _Button.Image = image;
             _TSMI.Text = text;
-            _ContextTSMI.Text = text;
+            if (_ContextTSMI != null) _ContextTSMI.Text = text;
             // The button shows the text as a tooltip, while the menu items use it as their label.
             _Button.ToolTipText = text;
         }

@@ -313,8 +313,9 @@ namespace Credential_Safe.Views
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
                     CredentialFile.FilePath = sfd.FileName;
-                    // The old file is deleted only after the save to the new path succeeds. If the
-                    // delete throws, the error is shown and the new path is still kept.
+                    // The old file is deleted only after the save to the new path succeeds, and not
+                    // when the new path is the old one. If the delete throws, the error is shown and
+                    // the new path is still kept.
                     if (CredentialFile.SaveRecords())
                     {
                         // Remembers the new location for GetInitialDirectory and persists it at
@@ -324,7 +325,8 @@ namespace Credential_Safe.Views
 
                         try
                         {
-                            File.Delete(oldPath);
+                            if (!string.Equals(Path.GetFullPath(oldPath), Path.GetFullPath(CredentialFile.FilePath), StringComparison.OrdinalIgnoreCase))
+                                File.Delete(oldPath);
                         }
                         catch (Exception ex)
                         {
@@ -557,7 +559,11 @@ namespace Credential_Safe.Views
                 {
                     Process.Start(url);
                 }
-                catch (Exception ex) { }
+                catch (Exception ex)
+                {
+                    MessageHandler.AppendToErrorMessage(ex.Message);
+                    new ErrorDialog("Credential Safe", Dashboard.programIcon);
+                }
             }
         }
 
@@ -945,6 +951,10 @@ namespace Credential_Safe.Views
                     foreach (string line in file)
                     {
                         string[] chunks = line.Split(new string[] { CurrentSetting.ExportDelimeter }, StringSplitOptions.None);
+                        // A blank line, such as the one after a final newline, or a line short of the
+                        // six exported fields holds no credential.
+                        if (chunks.Length < 6)
+                            continue;
                         CredentialFile.UpdateRecord(new Credential(CredentialFile.NextKey, chunks[1], chunks[0], chunks[3], chunks[4], chunks[2], chunks[5], CredentialFile), true);
                     }
                 }

@@ -112,9 +112,11 @@ namespace Credential_Safe.Views {
                 CustomMessager.ShowMessage(MessageCategory.Notice, "Please Register", "The unregistered version of this product can store up to one challenge question. Register the product to store as many challenge questions as you want. ", Icon);
                 return;
             }
-            // A new question's key is the current count. For example, with 2 stored, the new key
-            // is 2.
-            using (var f = new AEQuestion(QuestionContainer.Questions.Count, QuestionContainer.CredentialFile)) {
+            // A new question's key is the current count, or the next free key above it once a
+            // question was deleted. For example, with keys 1 and 2 stored, the new key is 3.
+            int key = QuestionContainer.Questions.Count;
+            while (QuestionContainer.Questions.ContainsKey(key)) key++;
+            using (var f = new AEQuestion(key, QuestionContainer.CredentialFile)) {
                 if (f.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                     QuestionContainer.Questions.Add(f.ChallengeQuestion.RecordKey, f.ChallengeQuestion);
                     FillLV();
