@@ -29,15 +29,13 @@ namespace Tests
 			var items = Items(3500);
 			string path = TestPaths.TempFile(".txt");
 			string text = "old;";
-			new Writer(path).WriteToString(items, ref text, true, ";");
-			new Writer(path).WriteToFile(items, false, ";");
+			// One writer writes twice; each write holds only its own items, in their order.
+			var writer = new Writer(path);
+			writer.WriteToString(items, ref text, true, ";");
+			writer.WriteToFile(items.Skip(500).ToList(), false, ";");
 
-			foreach (string written in new[] { text.Substring(4), File.ReadAllText(path) })
-			{
-				Assert.EndsWith(";", written);
-				var pieces = written.TrimEnd(';').Split(';');
-				Assert.Equal(items.Cast<string>().OrderBy(s => s), pieces.OrderBy(s => s));
-			}
+			Assert.Equal("old;" + string.Join(";", items) + ";", text);
+			Assert.Equal(string.Join(";", items.Skip(500)) + ";", File.ReadAllText(path));
 		}
 
 		[Fact]

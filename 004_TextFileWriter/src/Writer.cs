@@ -11,19 +11,31 @@ namespace TextFileWriter
         string _output;
         int _numProcessed;
         string _delimeter;
+        // The batches in the order they were taken, and each one's text at that place.
+        List<List<object>> _batches = new List<List<object>>();
+        SortedDictionary<int, string> _chunks = new SortedDictionary<int, string>();
 
         public string Path { get; set; }
 
-        void AppendOutput(string text, int count)
+        void AppendOutput(string text, int count, List<object> batch)
         {
             // Several ThreadWork calls may append at once, so the lock keeps each text and count
-            // update together and none is lost. Chunks land in the order the threads take the
-            // lock.
+            // update together and none is lost. Each chunk takes its batch's place, so the output
+            // keeps the items' order whichever thread finishes first.
             lock (_outListLock)
             {
-                _output += text;
+                _chunks[_batches.IndexOf(batch)] = text;
                 _numProcessed += count;
             }
+        }
+
+        protected override List<object> GetNext()
+        {
+            List<object> next = base.GetNext();
+            if (next.Count > 0)
+                lock (_outListLock)
+                    _batches.Add(next);
+            return next;
         }
 
         public override int GetProgress()
@@ -60,7 +72,14 @@ namespace TextFileWriter
         {
             _dataToProcess = toWrite;
             _delimeter = delimeter;
+            // Every write starts again from the first item with nothing processed yet.
+            _currentIndex = 0;
+            _continue = true;
+            _numProcessed = 0;
+            _batches.Clear();
+            _chunks.Clear();
             Dispatch();
+            _output = string.Concat(_chunks.Values);
         }
 
         public void WriteToFile(List<object> toWrite, bool append, string delimeter)
@@ -89,7 +108,7 @@ namespace TextFileWriter
                 result += d.ToString() + _delimeter;
             }
 
-            AppendOutput(result, data.Count);
+            AppendOutput(result, data.Count, data);
 
             I_D(-1);
         }
