@@ -193,7 +193,7 @@ namespace FileManager
 					Record rec = new Record(metaData[i], this);
 					Records.Add(rec.RecordKey, rec);
 					int next = rec.RecordKey;
-					if (next > NextKey)
+					if (next > _nextKey)
 					{
 						NextKey = next;
 					}
