@@ -110,21 +110,16 @@ namespace Credential_Safe.Controls
 			// When required, area code, first three and last four must all be valid. When not
 			// required, text in any of them makes all three required, so a partly entered number
 			// fails validation. Text in the extension alone never triggers this.
-			if(mRequired)
-				return tbAreaCode.ValidateSC() && tbFirstThree.ValidateSC() && tbLastFour.ValidateSC();
-			if(!mRequired)
+			bool aFilledOut = mRequired;
+			foreach( SmartField tb in mRequiredFields)
+				aFilledOut = aFilledOut || tb.Text != "";
+
+			if(aFilledOut)
 			{
-				bool aFilledOut = false;
-				foreach( SmartField tb in mRequiredFields)
-					aFilledOut = aFilledOut || tb.Text != "";
+				foreach (SmartField tbField in mRequiredFields)
+					tbField.Required = true;
 
-				if(aFilledOut)
-				{
-					foreach (SmartField tbField in mRequiredFields)
-						tbField.Required = true;
-
-					return tbAreaCode.ValidateSC() && tbFirstThree.ValidateSC() && tbLastFour.ValidateSC();
-				}
+				return tbAreaCode.ValidateSC() && tbFirstThree.ValidateSC() && tbLastFour.ValidateSC();
 			}
 			return true;
 		}
