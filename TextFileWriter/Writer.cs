@@ -110,7 +110,7 @@ namespace TextFileWriter
 
             AppendOutput(result, data.Count, data);
 
-            I_D(-1);
+            AdjustRunningThreads(-1);
         }
 
         public void WriteToFile(string text, bool append)

@@ -67,7 +67,7 @@ namespace ThreadProcessor {
 			}
 		}
 
-		protected virtual void I_D(int value) {
+		protected virtual void AdjustRunningThreads(int value) {
 			lock(_numThreadLock) {
 				_runningThreads += value;
 			}
@@ -97,11 +97,11 @@ namespace ThreadProcessor {
 		/// </summary>
 		protected virtual List<object> GetNext() {
 			lock(_inListLock) {
-				int _remaining = (_dataToProcess.Count - _currentIndex);
-				int _nextAmount = ((_remaining > ObjectsPerThread) ? ObjectsPerThread : _remaining);
-				List<object> _retVal = _dataToProcess.GetRange(_currentIndex, _nextAmount);
-				_currentIndex += _nextAmount;
-				return _retVal;
+				int remaining = (_dataToProcess.Count - _currentIndex);
+				int nextAmount = ((remaining > ObjectsPerThread) ? ObjectsPerThread : remaining);
+				List<object> next = _dataToProcess.GetRange(_currentIndex, nextAmount);
+				_currentIndex += nextAmount;
+				return next;
 			}
 		}
 
@@ -111,18 +111,18 @@ namespace ThreadProcessor {
 					Thread.Sleep(5);
 				}
 
-				List<object> tempData = GetNext();
+				List<object> batch = GetNext();
 
 				// Abort is checked after taking a batch, so that batch is dropped; workers already
 				// running are not stopped.
 				if(_abort) {
 					_continue = false;
-				} else if(tempData.Count > 0) {
-					I_D(1);
-					new Thread(ThreadWork).Start(tempData);
+				} else if(batch.Count > 0) {
+					AdjustRunningThreads(1);
+					new Thread(ThreadWork).Start(batch);
 				} else {
-					// Dispatch ends only once _runningThreads is back to zero with no input left,
-					// so each ThreadWork needs to balance the I_D(1) made before its start.
+					// Dispatch ends only once _runningThreads is back to zero with no input left, so
+					// each ThreadWork needs to balance the AdjustRunningThreads(1) made before its start.
 					_continue = ((_runningThreads > 0) || ItemsRemaining());
 				}
 			}
@@ -136,9 +136,9 @@ namespace ThreadProcessor {
 		/// Blocks the caller until dispatching ends, then passes the output list.
 		/// </summary>
 		public virtual void StartProcess(Action<object> WorkComplete) {
-			Thread _t = new Thread(new ThreadStart(Dispatch));
-			_t.Start();
-			_t.Join();
+			Thread dispatcher = new Thread(new ThreadStart(Dispatch));
+			dispatcher.Start();
+			dispatcher.Join();
 			WorkComplete(_processedData);
 		}
 

@@ -17,7 +17,7 @@ namespace Tests
 			protected override void ThreadWork(object arg)
 			{
 				AppendOutput((List<object>)arg);
-				I_D(-1);
+				AdjustRunningThreads(-1);
 			}
 		}
 
