@@ -100,14 +100,11 @@ namespace FileManager
 
 		public Object GetRecordData(object key)
 		{
-			String value;
 			if (!SecureFields.Contains(key))
 				return RecordData[key];
 			else
 			{
-				value = RecordData[key].ToString();
-				string derived_key = DeriveKey((Object)(RecordSet.TimeCreated+RecordKey));
-				return Cryptographer.DecodeSecureString(value, derived_key, 0);
+				return Cryptographer.DecodeSecureString(RecordData[key].ToString(), DeriveKey(RecordSet.TimeCreated+RecordKey), 0);
 			}
 		}
 
@@ -118,7 +115,7 @@ namespace FileManager
 		{
 			if (SecureFields.Contains(key))
 			{
-				string temp = Cryptographer.GenerateSecureString(value.ToString(),DeriveKey((Object)(RecordSet.TimeCreated+RecordKey)), 0);
+				string temp = Cryptographer.GenerateSecureString(value.ToString(),DeriveKey(RecordSet.TimeCreated+RecordKey), 0);
 				
 				if (RecordData.ContainsKey(key))
 				{	RecordData[key] = temp; }

@@ -139,9 +139,9 @@ namespace FileManager
 		{
 			if (!Records.ContainsKey(recordKey))
 			{
-				return (Record)(new Record(recordKey));
+				return new Record(recordKey);
 			}
-			return (Record)Records[recordKey];
+			return Records[recordKey];
 		}
 
 		public Boolean RemoveRecord(int recordKey, Boolean saveChanges)
@@ -182,8 +182,7 @@ namespace FileManager
 				}
 				else
 				{
-					byte[] temp = File.ReadAllBytes(FilePath);
-					text = Cryptographer.ByteEncoding.GetString(temp);
+					text = Cryptographer.ByteEncoding.GetString(File.ReadAllBytes(FilePath));
 				}
 				String[] metaData = text.Split(new String[]{LastSavedDelimeter,RecordDelimeter}, StringSplitOptions.RemoveEmptyEntries);
 				TimeCreated = long.Parse(metaData[0]);
@@ -192,10 +191,9 @@ namespace FileManager
 				{
 					Record rec = new Record(metaData[i], this);
 					Records.Add(rec.RecordKey, rec);
-					int next = rec.RecordKey;
-					if (next > _nextKey)
+					if (rec.RecordKey > _nextKey)
 					{
-						NextKey = next;
+						NextKey = rec.RecordKey;
 					}
 				}
 			}

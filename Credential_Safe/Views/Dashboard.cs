@@ -541,7 +541,7 @@ namespace Credential_Safe.Views
         {
             Record rawRecord = CredentialFile.GetRecord(recordLists[DashboardTabs.SelectedIndex].GetSelectedItemKey());
             // Any tab other than the card tab is read as a credential record.
-            return DashboardTabs.SelectedIndex != RecordTypes.CardRecordType ? (BaseRecord)new Credential(rawRecord) : (BaseRecord)new Card(rawRecord);
+            return DashboardTabs.SelectedIndex != RecordTypes.CardRecordType ? (BaseRecord)new Credential(rawRecord) : new Card(rawRecord);
         }
 
         ///<summary>
