@@ -34,7 +34,7 @@ namespace Credential_Safe.Views {
         private ToolStripMenuItem ctAddTSMI;
         private ToolStripMenuItem ctDeleteTSMI;
         private SmartButton btnView;
-        public ViewQuestions(QuestionContainer qc, bool _readOnly, SmartForm parent) {
+        public ViewQuestions(QuestionContainer qc, bool readOnly, SmartForm parent) {
             InitializeComponent();
             Icon = Dashboard.programIcon;
             QuestionContainer = new QuestionContainer(qc);
@@ -45,13 +45,13 @@ namespace Credential_Safe.Views {
             // is the last column.
             lvQuestions.Columns.Add("  Question", -2);
 			_Add = new Controls.RelatedControls(new ToolStripMenuItem(), ctAddTSMI, btnAdd, btnAdd_Click);
-            _Add.Enabled = !_readOnly;
+            _Add.Enabled = !readOnly;
 			// In read-only mode, View is the only item action offered.
-			lvQuestions.AssociatedItemControls = _readOnly ? new Control[] { btnView } : new Control[] { btnEdit, btnDelete, btnView, btnCopy };
-			lvQuestions.AssociatedItemTSMI = _readOnly ? new ToolStripMenuItem[] { ctViewTSMI } : new ToolStripMenuItem[] { ctViewTSMI, ctEditTSMI, ctDeleteTSMI, ctCopyTSMI };
+			lvQuestions.AssociatedItemControls = readOnly ? new Control[] { btnView } : new Control[] { btnEdit, btnDelete, btnView, btnCopy };
+			lvQuestions.AssociatedItemTSMI = readOnly ? new ToolStripMenuItem[] { ctViewTSMI } : new ToolStripMenuItem[] { ctViewTSMI, ctEditTSMI, ctDeleteTSMI, ctCopyTSMI };
 			lvQuestions.AssociatedTSMI = lvQuestions.AssociatedItemTSMI;
             // A double-click opens the read-only viewer or the editor, to match the mode.
-            if (_readOnly) {
+            if (readOnly) {
                 lvQuestions.MouseDoubleClick += btnView_Click;
             } else {
                 lvQuestions.MouseDoubleClick += btnEdit_Click;
