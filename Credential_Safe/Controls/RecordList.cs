@@ -9,7 +9,7 @@ using System.Collections.Generic;
 namespace Credential_Safe.Controls
 {
     /// <summary>
-    /// List view of login records whose current selection decides which linked buttons and menu
+    /// List view of records whose current selection decides which linked buttons and menu
     /// items are enabled.
     /// </summary>
     public class RecordList : SmartListView

@@ -512,7 +512,7 @@ namespace Credential_Safe.Views
         ///<param name="e">EventArgs</param>
         public void UpdateLists(Object sender, EventArgs e)
         {
-            // LastSaved holds a DateTime.ToBinary value, so it has to be decoded with FromBinary.
+            // LastSaved holds the save time in ticks, which FromBinary reads back as that time.
             DateTime time = DateTime.FromBinary(CredentialFile.LastSaved);
             tbLastModified.Text = time.ToShortDateString() + " " + time.ToShortTimeString();
 
