@@ -96,6 +96,8 @@ namespace Tests
 					MessageHandler.GetErrorMessage();
 					Assert.False(form.ValidateControls());
 					Assert.Contains("Last Four", MessageHandler.GetErrorMessage());
+					((Control)TestPaths.Field(phone, "tbAreaCode")).Text = "";
+					Assert.True(form.ValidateControls());
 					phone.PhoneNumber = "5551234567";
 					Assert.True(form.ValidateControls());
 					Apply(form);

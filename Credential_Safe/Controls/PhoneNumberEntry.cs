@@ -109,16 +109,17 @@ namespace Credential_Safe.Controls
 		{
 			// When required, area code, first three and last four must all be valid. When not
 			// required, text in any of them makes all three required, so a partly entered number
-			// fails validation. Text in the extension alone never triggers this.
+			// fails validation; once all three are empty again, none of them is required. Text in
+			// the extension alone never triggers this.
 			bool aFilledOut = mRequired;
 			foreach( SmartField tb in mRequiredFields)
 				aFilledOut = aFilledOut || tb.Text != "";
 
+			foreach (SmartField tbField in mRequiredFields)
+				tbField.Required = aFilledOut;
+
 			if(aFilledOut)
 			{
-				foreach (SmartField tbField in mRequiredFields)
-					tbField.Required = true;
-
 				return tbAreaCode.ValidateSC() && tbFirstThree.ValidateSC() && tbLastFour.ValidateSC();
 			}
 			return true;
