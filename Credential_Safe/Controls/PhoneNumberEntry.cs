@@ -118,11 +118,7 @@ namespace Credential_Safe.Controls
 			foreach (SmartField tbField in mRequiredFields)
 				tbField.Required = aFilledOut;
 
-			if(aFilledOut)
-			{
-				return tbAreaCode.ValidateSC() && tbFirstThree.ValidateSC() && tbLastFour.ValidateSC();
-			}
-			return true;
+			return tbAreaCode.ValidateSC() && tbFirstThree.ValidateSC() && tbLastFour.ValidateSC();
 		}
 
 		/// <summary>
